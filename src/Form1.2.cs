@@ -375,6 +375,9 @@ namespace ZalleDor
                 userPrefsGeneric.LoadSettingsFile(MainWorker.userPathSettings +
                     "\\" + "MainListColumnWidth.xml");
 
+                double ratio1 = 1920.0f / Screen.PrimaryScreen.WorkingArea.Width;
+                double ratio2 = (float)this.Width / Screen.PrimaryScreen.WorkingArea.Width;
+
                 for (int i = 0; i < listView1.Columns.Count; i++)
                 {
                     string s = userPrefsGeneric.GetUserPerferences(listView1.Columns[i].Text, "");
@@ -385,9 +388,8 @@ namespace ZalleDor
 
                         if (Int32.TryParse(s, out temp) == true)
                         {
-                            // The stored number is applied to Width as is, with no inverse of the
-                            // scaling used when saving.
-                            listView1.Columns[i].Width = temp;
+                            // The stored number is scaled back, the inverse of SaveColumnWidth.
+                            listView1.Columns[i].Width = (int)Math.Round(temp / ratio1 * ratio2);
                         }
                     }
                 }

@@ -712,8 +712,7 @@ namespace ZalleDor
         }
 
         /// <summary>
-        /// Entries start at index 1, and index 0 is never set. LookupFullSectionName searches only
-        /// indexes below SectionCounter.
+        /// Entries start at index 1, and index 0 is never set.
         /// </summary>
         void PopulaterMasterSectionList()
         {
@@ -910,11 +909,9 @@ namespace ZalleDor
 
         string LookupFullSectionName(string q)
         {
-            for (int i = 0; i < MainWorker.SectionCounter; i++)
+            for (int i = 0; i < LookupSectionAbbreviation.Length; i++)
             { 
-                // Only indexes 0 to SectionCounter-1 are searched. If that count is 63 or less,
-                // the table entry at index 63 is never checked. An unmatched abbreviation gives an
-                // empty string.
+                // The whole table is searched. An unmatched abbreviation gives an empty string.
                 if (LookupSectionAbbreviation[i] == q)
                     return LookupSectionName[i];
             }

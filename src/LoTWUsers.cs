@@ -12,8 +12,17 @@ namespace ZalleDor
     /// <returns></returns>
     public static bool CheckIfInList(string call)
     {
-      // No lookup is made yet, so every callsign is reported as not being in the list.
-      return false;
+      // The users file is read once for each settings folder; its lines start with the call.
+      string path = MainWorker.userPathSettings + "\\" + "lotw-user-activity.csv";
+      if (LoTWUserCalls.loadedPath != path)
+      {
+        LoTWUserCalls.calls = new System.Collections.Generic.HashSet<string>();
+        LoTWUserCalls.loadedPath = path;
+        if (ApplicationPath.FileExists(path))
+          foreach (string line in FileFunctions.ReadAsciiFile(path, true))
+            LoTWUserCalls.calls.Add(line.Split(',')[0].Trim().ToUpper());
+      }
+      return call != null && LoTWUserCalls.calls.Contains(call.Trim().ToUpper());
     }
   }
 }

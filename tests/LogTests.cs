@@ -1,0 +1,178 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZalleDor;
+
+public class LogTests
+{
+    static VariablesQSORecord Record(string call, string date, string time)
+    {
+        return new VariablesQSORecord { fldCall = call, fldDateStr = date, fldTimeOnStr = time, fldBand = "20", fldMode = "SSB", fldModeContest = "PH", fldSPCNum = "PA", fldPoints = 1 };
+    }
+
+    [Fact]
+    public void EnterLogsTheContactToFileListScoresAndMultipliers()
+    {
+        Form1 form = Ui.Start();
+        Ui.Log(form, "w3abc", "PA");
+        Ui.Log(form, "K3XYZ", "MD", "MONT");
+
+        Assert.Equal(2, MainWorker.LastKeyInFile(MainWorker.userPathFile));
+        Assert.Equal("W3ABC", QSOList.QSOlist[0].fldCall);
+        Assert.Equal("Montgomery", QSOList.QSOlist[1].fldCountyR);
+        Assert.Equal("Howard", QSOList.QSOlist[1].fldCountyS);
+        Assert.Equal(2, Ui.Get<ListView>(form, "listView1").Items.Count);
+        Assert.Equal("2", Ui.Get<Label>(form, "lblQSO1").Text);
+        Assert.Equal("6", Ui.Get<Label>(form, "lblQSOPoints").Text);   // 2 points x 3 multipliers (PA, MD, Montgomery)
+        Assert.Equal("6", Ui.Get<Label>(form, "lblQSO20").Text);
+        Assert.Contains("Montgomery", Ui.Get<ListBox>(form, "lstCountyW").Items.Cast<string>());
+        Assert.Equal("Cty Rem - 23", Ui.Get<Label>(form, "lblCountyR").Text);
+        Assert.Equal(Variables.MultiplierColorWorked, Ui.Get<Label>(form, "lblSecPA").ForeColor);
+        Assert.Equal("", Ui.Get<TextBox>(form, "txtEntryCall").Text);
+
+        // Another start of the program reads the same log back.
+        form = Ui.Restart(form);
+        Assert.Equal(2, QSOList.QSOlist.Count);
+        form.Close();
+    }
+
+    [Fact]
+    public void DuplicatesBadCountiesAndBadAbbreviationsAreRefused()
+    {
+        Form1 form = Ui.Start();
+        Ui.Log(form, "W3ABC", "PA");
+
+        Ui.Get<TextBox>(form, "txtEntryCall").Text = "W3ABC";
+        Ui.Get<TextBox>(form, "txtEntrySpcNum").Text = "PA";
+        Ui.Key(form, "txtEntryCall", '\r');
+        Ui.Pump(300);
+        Assert.StartsWith("DUPLICATE", Ui.Get<Label>(form, "lblDialogue").Text);
+
+        Ui.Get<TextBox>(form, "txtEntryCall").Text = "K3AA";
+        Ui.Get<TextBox>(form, "txtEntrySpcNum").Text = "MD";
+        Ui.Get<TextBox>(form, "txtEntryCountyR").Text = "Narnia";
+        Ui.Key(form, "txtEntryCall", '\r');
+        Assert.Equal("Narnia is an invalid county name.", Ui.Get<Label>(form, "lblDialogue").Text);
+
+        Ui.Get<TextBox>(form, "txtEntryCountyR").Text = "";
+        Ui.Get<TextBox>(form, "txtEntrySpcNum").Text = "ZZ";
+        Ui.Key(form, "txtEntryCall", '\r');
+        Assert.Equal("ZZ is an invalid abbreviation.", Ui.Get<Label>(form, "lblDialogue").Text);
+
+        Ui.Pump(300);
+        Assert.Equal(1, QSOList.QSOlist.Count);
+        form.Close();
+    }
+
+    [Fact]
+    public void ColumnClickSortsAndSortLogOnDateRebuildsTheFile()
+    {
+        Form1 form = Ui.Start();
+        MainWorker.AddRecord(Record("W3BBB", "2026/09/05", "15:00"), 1);
+        MainWorker.AddRecord(Record("W3AAA", "2026/09/05", "14:00"), 1);
+        MainWorker.AddRecord(Record("W3CCC", "2026/09/04", "20:00"), 1);
+        MainWorker.OpenLogFile(MainWorker.userPathFile);
+        ListView list = Ui.Get<ListView>(form, "listView1");
+        MainWorker.ListCallsInMainList(form, list, -1);
+
+        Ui.Call(form, "listView1_ColumnClick", list, new ColumnClickEventArgs(1));
+        Assert.Equal(new[] { "W3AAA", "W3BBB", "W3CCC" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+        Ui.Call(form, "listView1_ColumnClick", list, new ColumnClickEventArgs(1));
+        Assert.Equal("W3CCC", list.Items[0].SubItems[1].Text);
+
+        Ui.AnswerMessageBoxes(() => Ui.Call(form, "sortLogOnDateToolStripMenuItem_Click", null, EventArgs.Empty));
+        MainWorker.OpenLogFile(MainWorker.userPathFile);
+        Assert.Equal(new[] { "W3CCC", "W3AAA", "W3BBB" }, QSOList.QSOlist.Select(q => q.fldCall));
+        Assert.Equal(new[] { 1, 2, 3 }, QSOList.QSOlist.Select(q => q.fldPrimaryKey));
+        Assert.Single(System.IO.Directory.GetFiles(System.IO.Path.Combine(MainWorker.userPathSettings, "Backup")));
+        form.Close();
+    }
+
+    [Fact]
+    public void ColumnOrderAndWidthsComeBackAfterARestart()
+    {
+        Form1 form = Ui.Start();
+        ListView list = Ui.Get<ListView>(form, "listView1");
+        list.Columns[1].DisplayIndex = 3;
+        Ui.Call(form, "listView1_ColumnReordered", list, null);
+        list.Columns[2].Width = 140;
+        Ui.Pump();
+
+        form = Ui.Restart(form);
+        list = Ui.Get<ListView>(form, "listView1");
+        Assert.Equal(3, list.Columns[1].DisplayIndex);
+        Assert.InRange(list.Columns[2].Width, 139, 141);
+        form.Close();
+    }
+
+    [Fact]
+    public void DupeRulesFollowBandModeAndBothCounties()
+    {
+        Form1 form = Ui.Start();
+        Ui.Log(form, "K3MOB", "MD", "Kent");
+
+        Assert.StartsWith("DUPLICATE!", DupeCheck.DupeCheckFromList("K3MOB", "KENT", "Howard"));
+        Assert.StartsWith("DUPLICATE IF", DupeCheck.DupeCheckFromList("K3MOB", "", "Howard"));
+        Assert.Equal("", DupeCheck.DupeCheckFromList("K3MOB", "Cecil", "Howard"));    // they moved
+        Assert.Equal("", DupeCheck.DupeCheckFromList("K3MOB", "Kent", "Carroll"));    // the operator moved
+        Ui.Get<TextBox>(form, "txtEntryMode").Text = "CW";
+        Assert.Equal("", DupeCheck.DupeCheckFromList("K3MOB", "Kent", "Howard"));
+        Ui.Get<TextBox>(form, "txtEntryMode").Text = "USB";
+        Ui.Get<TextBox>(form, "txtEntryBand").Text = "40";
+        Assert.Equal("", DupeCheck.DupeCheckFromList("K3MOB", "Kent", "Howard"));
+        form.Close();
+    }
+
+    [Fact]
+    public void CountyLineLogsOneRecordPerCountyAndCountyMovesOutOfTheStateBox()
+    {
+        Form1 form = Ui.Start();
+        Ui.Log(form, "K3LN", "MD", "HOWA/mont");
+        Ui.WaitFor(() => QSOList.QSOlist.Count == 2);
+        Assert.Equal(new[] { "Howard", "Montgomery" }, QSOList.QSOlist.Select(q => q.fldCountyR));
+        Assert.Equal(new[] { 1, 2 }, QSOList.QSOlist.Select(q => q.fldPrimaryKey));
+
+        Ui.Log(form, "K3ST", "PRIN");
+        Assert.Equal("MD", QSOList.QSOlist[2].fldSPCNum);
+        Assert.Equal("Prince George's", QSOList.QSOlist[2].fldCountyR);
+        form.Close();
+    }
+
+    [Fact]
+    public void MultiplierListsFollowTheCurrentBandAndMode()
+    {
+        Form1 form = Ui.Start();
+        Ui.Log(form, "DL1ABC", "Germany");
+        Ui.Log(form, "K3AB", "MD", "Cecil");
+        Assert.Equal(3, OtherMultiplierLists.TotalMultipliers());
+        Assert.Equal(new[] { "Germany" }, Ui.Get<ListBox>(form, "lstCountryWorked").Items.Cast<string>());
+
+        Ui.Get<TextBox>(form, "txtEntryBand").Text = "40";
+        Assert.Empty(Ui.Get<ListBox>(form, "lstCountryWorked").Items);
+        Assert.Equal(24, Ui.Get<ListBox>(form, "lstCountyR").Items.Count);
+        Assert.Equal(Variables.MultiplierColorNeededSpot, Ui.Get<Label>(form, "lblSecMD").ForeColor);
+
+        Ui.Log(form, "K3AB", "MD", "Cecil");
+        Assert.Equal(5, OtherMultiplierLists.TotalMultipliers());
+        form.Close();
+    }
+
+    [Fact]
+    public void TheUnregisteredProgramStopsAtThirtyContacts()
+    {
+        Form1 form = Ui.Start();
+        for (int i = 0; i < 30; i++)
+            MainWorker.AddRecord(Record("W3A" + (char)('A' + i % 26) + i, "2026/09/05", "14:00"), 1);
+        MainWorker.OpenLogFile(MainWorker.userPathFile);
+
+        Ui.Get<TextBox>(form, "txtEntryCall").Text = "W3NEW";
+        Ui.Get<TextBox>(form, "txtEntrySpcNum").Text = "PA";
+        Ui.Key(form, "txtEntryCall", '\r');
+        Ui.Pump(300);
+        Assert.Equal(30, MainWorker.LastKeyInFile(MainWorker.userPathFile));
+        Assert.Contains("Help > Register", Ui.Get<Label>(form, "lblDialogue").Text);
+        form.Close();
+    }
+}
