@@ -101,8 +101,15 @@ namespace ZalleDor
             {
                 e.Handled = true;
                 ClearLocalAllEntryTextBoxes();
+                ClearDialogue();
                 txtEntryCall.Focus();
             }
+        }
+
+        void ClearDialogue()
+        {
+            lblDialogue.Text = "";
+            lblDialogue.BackColor = BackColor;
         }
 
         private void btnLogContact_Click(object sender, EventArgs e)
@@ -163,6 +170,7 @@ namespace ZalleDor
             ColorSectionsWorkedSingle(QSOList.QSOlist[QSOList.QSOlist.Count - 1].fldSPCNum);
             UpdateScoreLabels();
             ClearLocalAllEntryTextBoxes();
+            ClearDialogue();
             txtEntryCall.Focus();
         }
 

@@ -176,6 +176,8 @@ namespace ZalleDor
         public static void CallTab(TextBox call, Label dialogue, Label possibleDuplicates, Label smallDialogue)
         {
             string typed = call.Text.ToUpper();
+            if (typed.Length == 0)
+                return;
             string[] matches = QSOList.QSOlist.Select(q => q.fldCall).Where(c => c.Contains(typed)).Distinct().ToArray();
             possibleDuplicates.Text = matches.Length > 0 ? "Possible duplicates: " + String.Join(" ", matches) : "";
 
