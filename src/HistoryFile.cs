@@ -70,14 +70,4 @@ namespace ZalleDor
                 dialogue.Text = (dialogue.Text + " " + text).Trim();
         }
     }
-
-    /// <summary>
-    /// The calls of the LoTW users file last read by LoTWUsers.CheckIfInList, and the path it was
-    /// read from, so the file is read once for each settings folder.
-    /// </summary>
-    public static class LoTWUserCalls
-    {
-        public static string loadedPath = null;
-        public static HashSet<string> calls = new HashSet<string>();
-    }
 }

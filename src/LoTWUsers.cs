@@ -1,10 +1,14 @@
 using ZalleDor;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace ZalleDor
 {
   public static class LoTWUsers
   {
+    static string loadedPath = null;
+    static HashSet<string> calls = new HashSet<string>();
+
     /// <summary>
     /// Check if the callsign is in the LOTW User's file
     /// </summary>
@@ -14,15 +18,15 @@ namespace ZalleDor
     {
       // The users file is read once for each settings folder; its lines start with the call.
       string path = MainWorker.userPathSettings + "\\" + "lotw-user-activity.csv";
-      if (LoTWUserCalls.loadedPath != path)
+      if (loadedPath != path)
       {
-        LoTWUserCalls.calls = new System.Collections.Generic.HashSet<string>();
-        LoTWUserCalls.loadedPath = path;
+        calls = new HashSet<string>();
+        loadedPath = path;
         if (ApplicationPath.FileExists(path))
           foreach (string line in FileFunctions.ReadAsciiFile(path, true))
-            LoTWUserCalls.calls.Add(line.Split(',')[0].Trim().ToUpper());
+            calls.Add(line.Split(',')[0].Trim().ToUpper());
       }
-      return call != null && LoTWUserCalls.calls.Contains(call.Trim().ToUpper());
+      return call != null && calls.Contains(call.Trim().ToUpper());
     }
   }
 }

@@ -24,7 +24,6 @@ namespace ZalleDor
 
         TextBox txtCall, txtLocation, txtName, txtAddress, txtEmail, txtScore;
         ComboBox cboOperator, cboPower, cboMode;
-        Button btnWrite;
         int nextTop = 12;
 
         public frmCabrillo()
@@ -47,7 +46,7 @@ namespace ZalleDor
             txtEmail = AddTextBox("txtEmail", "E-mail:", "");
             txtScore = AddTextBox("txtScore", "Claimed score:", MainWorker.TotalScore.ToString("0"));
 
-            btnWrite = new Button { Name = "btnWrite", Text = "Write Cabrillo File", Left = 170, Top = nextTop + 8, Width = 230 };
+            Button btnWrite = new Button { Name = "btnWrite", Text = "Write Cabrillo File", Left = 170, Top = nextTop + 8, Width = 230 };
             btnWrite.Click += btnWrite_Click;
             Controls.Add(btnWrite);
             AcceptButton = btnWrite;

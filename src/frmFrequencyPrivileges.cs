@@ -49,7 +49,7 @@ namespace ZalleDor
                 sb.AppendLine();
             }
 
-            Controls.Add(new TextBox
+            TextBox txtPrivileges = new TextBox
             {
                 Name = "txtPrivileges",
                 Multiline = true,
@@ -58,7 +58,10 @@ namespace ZalleDor
                 Dock = DockStyle.Fill,
                 Font = new Font(FontFamily.GenericMonospace, 9),
                 Text = sb.ToString()
-            });
+            };
+            // The text starts unselected, so focus does not select it all.
+            txtPrivileges.Select(0, 0);
+            Controls.Add(txtPrivileges);
         }
     }
 }

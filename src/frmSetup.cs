@@ -50,7 +50,7 @@ namespace ZalleDor
         {
             if (DialogResult == DialogResult.OK)
             {
-                Variables.userCall = txtCall.Text.Trim();
+                Variables.userCall = txtCall.Text.Trim().ToUpper();
                 Variables.userName = txtName.Text.Trim();
                 Variables.userClass = txtClass.Text.Trim().ToUpper();
                 string county = CountyClass.ConvertABBRToCounty(cboCounty.Text, true);

@@ -31,6 +31,7 @@ namespace ZalleDor
             btnRegister.Click += btnRegister_Click;
             Controls.Add(btnRegister);
             AcceptButton = btnRegister;
+            ActiveControl = txtPassword;
         }
 
         void btnRegister_Click(object sender, EventArgs e)

@@ -45,6 +45,8 @@ namespace ZalleDor
                 Font = new Font(FontFamily.GenericMonospace, 10),
                 Text = sb.ToString()
             };
+            // The text starts unselected, so focus does not select it all.
+            txtStatistics.Select(0, 0);
             Controls.Add(txtStatistics);
         }
 

@@ -175,4 +175,67 @@ public class LogTests
         Assert.Contains("Help > Register", Ui.Get<Label>(form, "lblDialogue").Text);
         form.Close();
     }
+
+    [Fact]
+    public void FileTimerPullsInRecordsAnotherProgramAddedAndReloadsOnItsEditMarker()
+    {
+        Form1 form = Ui.Start();
+        Ui.Log(form, "W3ABC", "PA");
+        MainWorker.AddRecord(Record("W3OTH", "2026/09/05", "14:00"), 1);   // another program on the same file
+        Ui.Call(form, "fileTimer_Tick", null, EventArgs.Empty);
+        Assert.Equal(new[] { 1, 2 }, QSOList.QSOlist.Select(q => q.fldPrimaryKey));
+        Assert.Equal(2, Ui.Get<ListView>(form, "listView1").Items.Count);
+
+        QSOList.QSOlist.RemoveAt(0);
+        System.IO.File.WriteAllText(MainWorker.userPathFile + ".edit", "E1");
+        Ui.Call(form, "fileTimer_Tick", null, EventArgs.Empty);
+        Assert.Equal(2, QSOList.QSOlist.Count);
+        form.Close();
+    }
+
+    [Fact]
+    public void SectionLabelsShowNameTotalsAndSpotAndClickFillsStateAndFrequency()
+    {
+        Form1 form = Ui.Start();
+        Ui.Log(form, "VE8AB", "NT");
+        DXSpotsListACLog.DXSpotslist.Add(new VariablesWatchListRecords { Call = "VY1XX", Description = "14025.0 YT" });
+        Label yt = Ui.Get<Label>(form, "lblSecYT");
+        Ui.Call(form, "SectionMouseHover", yt, EventArgs.Empty);
+        Assert.StartsWith("Yukon Territory   PH: 0", Ui.Get<Label>(form, "lblPossibleDuplicates").Text);
+        Assert.EndsWith("Spot: VY1XX 14025.0 YT", Ui.Get<Label>(form, "lblPossibleDuplicates").Text);
+        Ui.Call(form, "SectionMouseHover", Ui.Get<Label>(form, "lblSecNT"), EventArgs.Empty);
+        Assert.Equal("Northwest Territories   PH: 1  CW: 0  DIG: 0", Ui.Get<Label>(form, "lblPossibleDuplicates").Text);
+
+        Ui.Call(form, "SectionMouseClick", yt, EventArgs.Empty);
+        Assert.Equal("YT", Ui.Get<TextBox>(form, "txtEntrySpcNum").Text);
+        Assert.Equal("14025.0", Ui.Get<TextBox>(form, "txtEntryFrequency").Text);
+        DXSpotsListACLog.DXSpotslist.Clear();
+        form.Close();
+    }
+
+    [Fact]
+    public void SetupSavesTheOwnExchangeForTitleLabelsAndTheNextStart()
+    {
+        Form1 form = Ui.Start("", "");
+        Timer fill = new Timer { Interval = 200 };
+        fill.Tick += (s, e) =>
+        {
+            Form setup = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is frmSetup);
+            if (setup == null) return;
+            fill.Stop();
+            setup.Controls["Your call"].Text = "n3qrp";
+            setup.Controls["Your county"].Text = "STMA";
+            ((Button)setup.AcceptButton).PerformClick();
+        };
+        fill.Start();
+        Ui.Call(form, "setupToolStripMenuItem_Click", null, EventArgs.Empty);
+
+        Assert.Equal("St. Mary's", Ui.Get<Label>(form, "lblUrCounty").Text);
+        Assert.Equal("Maryland QSO Party Contest Log - N3QRP - Unregistered", form.Text);
+        form.Close();
+        Variables.userCall = "";
+        form = Ui.Restart(new Form1());
+        Assert.Equal("N3QRP", Variables.userCall);
+        form.Close();
+    }
 }

@@ -13,6 +13,15 @@ using ZalleDor;
 /// </summary>
 public static class Ui
 {
+    static Ui()
+    {
+        // No sound card here: Mono's beeps would keep pool threads busy for seconds, so ALSA
+        // gets its null device.
+        string alsa = Path.Combine(Path.GetTempPath(), "mdqp-null-alsa.conf");
+        File.WriteAllText(alsa, "pcm.!default { type null }\n");
+        Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
+    }
+
     public static Form1 Start(string call = "K3MD", string county = "Howard")
     {
         string dir = Path.Combine(Path.GetTempPath(), "mdqp-tests", Guid.NewGuid().ToString("N"), "MD-QSO-Party");
@@ -21,6 +30,7 @@ public static class Ui
         MainWorker.userPathFile = Path.Combine(dir, "MDQSOPartyLog.db");
         // As under Application.Run, the worker's completion comes back on this (the UI) thread.
         System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+
         Variables.userPasswordStatus = "";
         Variables.currentBand = "20";
         Variables.currentMode = "SSB";
