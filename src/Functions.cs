@@ -46,6 +46,17 @@ namespace ZalleDor
         }
 
         /// <summary>
+        /// Fills a window with read-only, fixed-width text that starts unselected.
+        /// </summary>
+        public static void AddReadOnlyText(Form form, string name, string text, float size)
+        {
+            TextBox box = new TextBox { Name = name, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical,
+                Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericMonospace, size), Text = text };
+            box.Select(0, 0);
+            form.Controls.Add(box);
+        }
+
+        /// <summary>
         /// Moves the focus to the next box in tab order and swallows the key that asked for it.
         /// </summary>
         public static void TabToNextField(object sender, KeyPressEventArgs e)

@@ -49,19 +49,7 @@ namespace ZalleDor
                 sb.AppendLine();
             }
 
-            TextBox txtPrivileges = new TextBox
-            {
-                Name = "txtPrivileges",
-                Multiline = true,
-                ReadOnly = true,
-                ScrollBars = ScrollBars.Vertical,
-                Dock = DockStyle.Fill,
-                Font = new Font(FontFamily.GenericMonospace, 9),
-                Text = sb.ToString()
-            };
-            // The text starts unselected, so focus does not select it all.
-            txtPrivileges.Select(0, 0);
-            Controls.Add(txtPrivileges);
+            FormFunctions.AddReadOnlyText(this, "txtPrivileges", sb.ToString(), 9);
         }
     }
 }

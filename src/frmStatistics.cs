@@ -28,26 +28,14 @@ namespace ZalleDor
                 AppendRow(sb, band + " m", QSOList.QSOlist.Where(q => q.fldBand == band).ToList());
             AppendRow(sb, "Total", QSOList.QSOlist);
 
-            int points = QSOList.QSOlist.Sum(q => q.fldPoints);
+            int points = (int)MainWorker.TotalContactPoints;
             int multipliers = OtherMultiplierLists.TotalMultipliers();
             sb.AppendLine();
             sb.AppendLine("Points:       " + points.ToString("N0"));
             sb.AppendLine("Multipliers:  " + multipliers.ToString("N0"));
             sb.AppendLine("Score:        " + (points * multipliers).ToString("N0"));
 
-            TextBox txtStatistics = new TextBox
-            {
-                Name = "txtStatistics",
-                Multiline = true,
-                ReadOnly = true,
-                ScrollBars = ScrollBars.Vertical,
-                Dock = DockStyle.Fill,
-                Font = new Font(FontFamily.GenericMonospace, 10),
-                Text = sb.ToString()
-            };
-            // The text starts unselected, so focus does not select it all.
-            txtStatistics.Select(0, 0);
-            Controls.Add(txtStatistics);
+            FormFunctions.AddReadOnlyText(this, "txtStatistics", sb.ToString(), 10);
         }
 
         static void AppendRow(StringBuilder sb, string label, List<VariablesQSORecord> qsos)
