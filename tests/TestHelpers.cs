@@ -24,6 +24,9 @@ public static class Ui
 
     public static Form1 Start(string call = "K3MD", string county = "Howard")
     {
+        // A window a test left open must not tick on the next test's log.
+        foreach (Form1 open in Application.OpenForms.OfType<Form1>().ToList())
+            open.Close();
         string dir = Path.Combine(Path.GetTempPath(), "mdqp-tests", Guid.NewGuid().ToString("N"), "MD-QSO-Party");
         Directory.CreateDirectory(dir);
         MainWorker.userPathSettings = dir;
