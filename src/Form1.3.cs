@@ -276,6 +276,14 @@ namespace ZalleDor
             ColorSectionsWorkedOnLoad();
         }
 
+        /// <summary>
+        /// Post-contest mode logs the typed date and time, for contacts entered from paper.
+        /// </summary>
+        private void postContestModeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PostContestMode = postContestModeToolStripMenuItem.Checked;
+        }
+
         private void setupToolStripMenuItem_Click(object sender, EventArgs e)
         {
             fileTimer.Enabled = false;

@@ -45,10 +45,12 @@ namespace ZalleDor
             this.fillFieldsWhenTabbingFromCallToolStripMenuItem = new ToolStripMenuItem { Name = "fillFieldsWhenTabbingFromCallToolStripMenuItem", Text = "Fill Fields When Tabbing From Call" };
             this.fillFieldsWhenTabbingFromCallToolStripMenuItem.Click += this.fillFieldsWhenTabbingFromCallToolStripMenuItem_Click;
             this.qSOsHrRateThisPCOnlyToolStripMenuItem = new ToolStripMenuItem { Name = "qSOsHrRateThisPCOnlyToolStripMenuItem", Text = "QSOs/Hr Rate This PC Only", CheckOnClick = true };
+            this.postContestModeToolStripMenuItem = new ToolStripMenuItem { Name = "postContestModeToolStripMenuItem", Text = "Post-Contest Mode", CheckOnClick = true };
+            this.postContestModeToolStripMenuItem.Click += this.postContestModeToolStripMenuItem_Click;
             this.voiceNavigationToolStripMenuItem = new ToolStripMenuItem { Name = "voiceNavigationToolStripMenuItem", Text = "Voice Navigation" };
             this.voiceNavigationToolStripMenuItem.Click += this.voiceNavigationToolStripMenuItem_Click;
             this.settingsToolStripMenuItem = new ToolStripMenuItem { Name = "settingsToolStripMenuItem", Text = "&Settings" };
-            this.settingsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.setupToolStripMenuItem, this.fillFieldsWhenTabbingFromCallToolStripMenuItem, this.qSOsHrRateThisPCOnlyToolStripMenuItem, this.voiceNavigationToolStripMenuItem });
+            this.settingsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.setupToolStripMenuItem, this.fillFieldsWhenTabbingFromCallToolStripMenuItem, this.qSOsHrRateThisPCOnlyToolStripMenuItem, this.postContestModeToolStripMenuItem, this.voiceNavigationToolStripMenuItem });
             this.statisticsToolStripMenuItem = new ToolStripMenuItem { Name = "statisticsToolStripMenuItem", Text = "Statistics" };
             this.statisticsToolStripMenuItem.Click += this.statisticsToolStripMenuItem_Click;
             this.graphToolStripMenuItem1 = new ToolStripMenuItem { Name = "graphToolStripMenuItem1", Text = "Graph" };
@@ -280,6 +282,7 @@ namespace ZalleDor
         private ToolStripMenuItem setupToolStripMenuItem;
         private ToolStripMenuItem fillFieldsWhenTabbingFromCallToolStripMenuItem;
         private ToolStripMenuItem qSOsHrRateThisPCOnlyToolStripMenuItem;
+        private ToolStripMenuItem postContestModeToolStripMenuItem;
         private ToolStripMenuItem voiceNavigationToolStripMenuItem;
         private ToolStripMenuItem settingsToolStripMenuItem;
         private ToolStripMenuItem statisticsToolStripMenuItem;

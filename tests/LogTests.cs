@@ -67,6 +67,36 @@ public class LogTests
     }
 
     [Fact]
+    public void PostContestModeLogsTheTypedDateAndTimeAndRefusesABadTime()
+    {
+        Form1 form = Ui.Start();
+        Ui.Menu(form, "postContestModeToolStripMenuItem").PerformClick();
+        Ui.Get<TextBox>(form, "txtEntryCall").Text = "W3ABC";
+        Ui.Get<TextBox>(form, "txtEntrySpcNum").Text = "PA";
+        Ui.Get<TextBox>(form, "txtEntryTimeOn").Focus();   // tabbing from the call fills date and time
+        Ui.Pump();
+        Ui.Get<TextBox>(form, "txtEntryDate").Text = "2026/09/12";
+        Ui.Get<TextBox>(form, "txtEntryTimeOn").Text = "1432";
+        Ui.Key(form, "txtEntryTimeOn", '\r');
+        Ui.WaitFor(() => QSOList.QSOlist.Count == 1);
+        ListViewItem item = Ui.Get<ListView>(form, "listView1").Items[0];
+        Assert.Equal("2026/09/12 14:32", item.SubItems[2].Text + " " + item.SubItems[3].Text);
+        form = Ui.Restart(form);
+        Assert.Equal("14:32", QSOList.QSOlist[0].fldTimeOnStr);
+
+        Ui.Menu(form, "postContestModeToolStripMenuItem").PerformClick();
+        Ui.Get<TextBox>(form, "txtEntryCall").Text = "K3AA";
+        Ui.Get<TextBox>(form, "txtEntrySpcNum").Text = "PA";
+        Ui.Get<TextBox>(form, "txtEntryTimeOn").Focus();
+        Ui.Get<TextBox>(form, "txtEntryTimeOn").Text = "25:99";
+        Assert.Contains("25:99 is an invalid time format.", Ui.AnswerMessageBoxes(() => Ui.Key(form, "txtEntryTimeOn", '\r')));
+        Ui.Pump(300);
+        Assert.Equal(1, QSOList.QSOlist.Count);
+        Ui.Get<TextBox>(form, "txtEntryTimeOn").Text = "";
+        form.Close();
+    }
+
+    [Fact]
     public void ColumnClickSortsAndSortLogOnDateRebuildsTheFile()
     {
         Form1 form = Ui.Start();
