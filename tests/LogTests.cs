@@ -73,7 +73,7 @@ public class LogTests
         Ui.Menu(form, "postContestModeToolStripMenuItem").PerformClick();
         Ui.Get<TextBox>(form, "txtEntryCall").Text = "W3ABC";
         Ui.Get<TextBox>(form, "txtEntrySpcNum").Text = "PA";
-        Ui.Get<TextBox>(form, "txtEntryTimeOn").Focus();   // tabbing from the call fills date and time
+        Ui.Get<TextBox>(form, "txtEntryTimeOn").Focus();   // leaving the call fills date and time, so they are typed over after
         Ui.Pump();
         Ui.Get<TextBox>(form, "txtEntryDate").Text = "2026/09/12";
         Ui.Get<TextBox>(form, "txtEntryTimeOn").Text = "1432";
@@ -92,7 +92,7 @@ public class LogTests
         Assert.Contains("25:99 is an invalid time format.", Ui.AnswerMessageBoxes(() => Ui.Key(form, "txtEntryTimeOn", '\r')));
         Ui.Pump(300);
         Assert.Equal(1, QSOList.QSOlist.Count);
-        Ui.Get<TextBox>(form, "txtEntryTimeOn").Text = "";
+        Ui.Get<TextBox>(form, "txtEntryTimeOn").Text = "";   // else leaving the box on close shows the message again
         form.Close();
     }
 
