@@ -125,7 +125,8 @@ namespace ZalleDor
         /// <summary>
         /// Runs off the UI thread. It adds the record passed as the argument, then reports through
         /// e.Result how the UI must refresh: "None" means nothing beyond the normal post-enter
-        /// work, "Open" means a full reload, and "Update" means an incremental update.
+        /// work, "Open" means a full reload, and "Update" means an incremental update. An exception
+        /// it throws is passed on as the result.
         /// </summary>
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -170,21 +171,25 @@ namespace ZalleDor
                 MainWorker.PostEnterProcessing(this, txtEntryCall, txtEntryFrequency);
             }
             
-            catch
+            catch(Exception ex)
             {
+                e.Result = ex;
             }
         }
 
         /// <summary>
         /// Runs on the UI thread after DoWork. It re-enables the timer and clears accessingDatabase
-        /// on every path that reaches the end of the try block.
+        /// on every path, an error's included.
         /// </summary>
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
             {
-                // If DoWork threw before setting e.Result, the result is null. A null result is
-                // neither "None" nor "Open", so it takes the UpdateLogFile branch.
+                // If DoWork threw, the result is its exception, shown here. It is not a string, so
+                // it takes the UpdateLogFile branch.
+                if (e.Result is Exception)
+                    MessageBox.Show(((Exception)e.Result).Message + "\r\n\r\nError adding the contact to the log.");
+
                 string temp = e.Result as string;
 
                 if (temp == "None")
@@ -216,8 +221,11 @@ namespace ZalleDor
                 accessingDatabase = false;
             }
             
-            catch
+            catch(Exception ex)
             {
+                MessageBox.Show(ex.Message + "\r\n\r\nError reloading log file.");
+                fileTimer.Enabled = true;
+                accessingDatabase = false;
             }
         }
 

@@ -1,7 +1,9 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Data.Sqlite;
 using Xunit;
 using ZalleDor;
 
@@ -35,6 +37,25 @@ public class LogTests
         // Another start of the program reads the same log back.
         form = Ui.Restart(form);
         Assert.Equal(2, QSOList.QSOlist.Count);
+
+        // Another program holds the file locked: Enter shows why the contact was not logged and
+        // keeps it in the boxes, and once the lock is gone the file checks go on.
+        using (SqliteConnection other = new SqliteConnection("Data Source=" + MainWorker.userPathFile + ";Pooling=False"))
+        {
+            other.Open();
+            new SqliteCommand("BEGIN EXCLUSIVE", other).ExecuteNonQuery();
+            AccessDatabaseManager.Connection(MainWorker.userPathFile).DefaultTimeout = 1;
+            Ui.Get<TextBox>(form, "txtEntryCall").Text = "W3LCK";
+            Ui.Get<TextBox>(form, "txtEntrySpcNum").Text = "PA";
+            BackgroundWorker worker = Ui.Field<BackgroundWorker>(form, "backgroundWorker1");
+            string shown = Ui.AnswerMessageBoxes(() => { Ui.Key(form, "txtEntryCall", '\r'); Ui.WaitFor(() => !worker.IsBusy, 10000); });
+            Assert.Contains("locked", shown);
+            Assert.Contains("Error adding the contact to the log.", shown);
+        }
+        Assert.Equal("W3LCK", Ui.Get<TextBox>(form, "txtEntryCall").Text);
+        MainWorker.AddRecord(Record("W3OTH", "2026/09/05", "14:00"), 1);
+        Ui.WaitFor(() => QSOList.QSOlist.Count == 3);
+        Assert.Equal("W3OTH", QSOList.QSOlist.Last().fldCall);
         form.Close();
     }
 
