@@ -34,8 +34,8 @@ namespace ZalleDor
             VariablesWatchListRecords hld = new VariablesWatchListRecords();
             //Split it up Comma delimited
             List<string> splithis = StringFunctions.ParseCommaDelimitedData(ifl);
-            // A line with fewer than two fields throws here, and the catch stops loading, keeping
-            // only the lines read before it.
+            // A line with fewer than two fields is skipped; the lines after it still load.
+            if (splithis.Count < 2) continue;
             hld.Call = splithis[0];
             hld.Description = splithis[1];
             WatchListRecords.WatchlistRecords.Add(hld);
