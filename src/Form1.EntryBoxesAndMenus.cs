@@ -844,16 +844,16 @@ namespace ZalleDor
         private void voiceNavigationToolStripMenuItem_Click(object sender, EventArgs e)
         {
             fileTimer.Enabled = false;
-            frmVoiceNavigation frmvVoiceNavigation = new frmVoiceNavigation();
-            frmvVoiceNavigation.ShowDialog();
+            frmVoiceNavigation frmVoiceNavigation = new frmVoiceNavigation();
+            frmVoiceNavigation.ShowDialog();
             fileTimer.Enabled = true;
         }
 
         private void statisticsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             fileTimer.Enabled = false;
-            frmStatistics frmCountryWorked = new frmStatistics();
-            frmCountryWorked.ShowDialog();
+            frmStatistics frmStatistics = new frmStatistics();
+            frmStatistics.ShowDialog();
             fileTimer.Enabled = true;
         }
 
