@@ -28,17 +28,17 @@ namespace ZalleDor
         //Now load the file,
         if (ApplicationPath.FileExists(myPath))
         {
-          List<string> InstructionFile = FileFunctions.ReadAsciiFile(myPath, true);
-          foreach (string ifl in InstructionFile)
+          List<string> watchListLines = FileFunctions.ReadAsciiFile(myPath, true);
+          foreach (string line in watchListLines)
           {
-            VariablesWatchListRecords hld = new VariablesWatchListRecords();
+            VariablesWatchListRecords record = new VariablesWatchListRecords();
             //Split it up Comma delimited
-            List<string> splithis = StringFunctions.ParseCommaDelimitedData(ifl);
+            List<string> fields = StringFunctions.ParseCommaDelimitedData(line);
             // A line with fewer than two fields is skipped; the lines after it still load.
-            if (splithis.Count < 2) continue;
-            hld.Call = splithis[0];
-            hld.Description = splithis[1];
-            WatchListRecords.WatchlistRecords.Add(hld);
+            if (fields.Count < 2) continue;
+            record.Call = fields[0];
+            record.Description = fields[1];
+            WatchListRecords.WatchlistRecords.Add(record);
           }
         }
       }
