@@ -22,9 +22,9 @@ namespace ZalleDor
         {
             // Set the ListViewItemSorter property to a new Sorter object.
 
-            listView1.ListViewItemSorter = new Sorter();
+            Sorter Sort = new Sorter();
 
-            Sorter Sort = (Sorter) listView1.ListViewItemSorter;
+            listView1.ListViewItemSorter = Sort;
 
 
             Sort.Column = e.Column;
