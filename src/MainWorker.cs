@@ -36,7 +36,7 @@ namespace ZalleDor
 
         public static double TotalContactPoints
         {
-            get { return QSOList.QSOlist.Sum(q => (double)q.fldPoints); }
+            get { return QSOList.QSOlist.Sum(q => q.fldPoints); }
         }
 
         public static void PlayDuplicateSound()
