@@ -173,7 +173,7 @@ namespace ZalleDor
 
             // Section labels, one per entry of the section table (filled by PopulaterMasterSectionList
             // before this method runs), 16 to a row and added to Controls in table order.
-            for (int i = 1; i <= 63; i++)
+            for (int i = 1; i < LookupSectionAbbreviation.Length; i++)
             {
                 Label sec = new Label();
                 sec.AutoSize = true;
