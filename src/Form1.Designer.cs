@@ -194,7 +194,7 @@ namespace ZalleDor
             this.lblTimeRegular = new Label { AutoSize = true, Location = new Point(800, 108), Name = "lblTimeRegular" };
             this.lblAMPM = new Label { AutoSize = true, Location = new Point(880, 108), Name = "lblAMPM" };
             this.lblTimeUTC = new Label { AutoSize = true, Location = new Point(800, 128), Name = "lblTimeUTC" };
-            this.label5 = new Label { AutoSize = true, Location = new Point(880, 128), Name = "label5" };
+            this.lblDateUTC = new Label { AutoSize = true, Location = new Point(880, 128), Name = "lblDateUTC" };
             this.lblOperatingTime = new Label { AutoSize = true, Location = new Point(800, 152), Name = "lblOperatingTime" };
             this.btnOpTime = new Button { Location = new Point(880, 147), Name = "btnOpTime", Size = new Size(160, 23), TabIndex = 21, Text = "Start tracking op time" };
             this.btnOpTime.Click += this.btnOpTime_Click;
@@ -256,7 +256,7 @@ namespace ZalleDor
                 this.lblDialogue, this.lblPossibleDuplicates, this.lblSmallDialogue, this.lblUserFrequency,
                 this.lblRecentContacts, this.listView1, this.lblYourExchange, this.lblUrCall, this.lblUrClass,
                 this.lblUrSec, this.lblUrCounty, this.lblTimeRegular, this.lblAMPM, this.lblTimeUTC,
-                this.label5, this.lblOperatingTime, this.btnOpTime, this.lblCapQSOs, this.lblQSO1,
+                this.lblDateUTC, this.lblOperatingTime, this.btnOpTime, this.lblCapQSOs, this.lblQSO1,
                 this.lblCapPoints, this.lblQSO2, this.lblCapMults, this.lblQSO3, this.lblCapScore,
                 this.lblQSOPoints, this.lblCapRate20, this.lblQSO20, this.lblCapRate60, this.lblQSO60,
                 this.lblCapSerial, this.lblSerialNext, this.lblDXList, this.lstCountryWorked, this.lblCountyW,
@@ -345,7 +345,7 @@ namespace ZalleDor
         private Label lblTimeRegular;
         private Label lblAMPM;
         private Label lblTimeUTC;
-        private Label label5;
+        private Label lblDateUTC;
         private Label lblOperatingTime;
         private Button btnOpTime;
         private Label lblCapQSOs;

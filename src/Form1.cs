@@ -230,7 +230,7 @@ namespace ZalleDor
         }
         void UpdateClocks()
         {
-            MainWorker.UpdateClocks(lblTimeRegular, lblAMPM, lblTimeUTC, label5);
+            MainWorker.UpdateClocks(lblTimeRegular, lblAMPM, lblTimeUTC, lblDateUTC);
         }
 
         void UpdateTotalOperatingTime()
